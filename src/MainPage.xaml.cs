@@ -33,10 +33,10 @@ namespace ChinaUnicomExtensionClient
             listBoxCostAndFlow.Tap += listBoxCostAndFlow_Tap;
             listBoxValueAddedService.Tap += listBoxValueAddedService_Tap;
             listBox3G.Tap += listBox3G_Tap;
-            ((Microsoft.Phone.Shell.ApplicationBarIconButton)ApplicationBar.Buttons[0]).Click += MainPage_Click;
-            ((Microsoft.Phone.Shell.ApplicationBarIconButton)ApplicationBar.Buttons[1]).Click += About_Click;
+            ((Microsoft.Phone.Shell.ApplicationBarIconButton)ApplicationBar.Buttons[0]).Click += CallButton_Click;
+            ((Microsoft.Phone.Shell.ApplicationBarIconButton)ApplicationBar.Buttons[1]).Click += FeedbackButton_Click;
             ((Microsoft.Phone.Shell.ApplicationBarMenuItem)ApplicationBar.MenuItems[0]).Click += JiaYuan_Click;
-            ((Microsoft.Phone.Shell.ApplicationBarMenuItem)ApplicationBar.MenuItems[1]).Click += Rate_Click;
+            ((Microsoft.Phone.Shell.ApplicationBarMenuItem)ApplicationBar.MenuItems[1]).Click += ResetCodes_Click;
             ((Microsoft.Phone.Shell.ApplicationBarMenuItem)ApplicationBar.MenuItems[2]).Click += JiaYuan_Click;
         }
         private void JiaYuan_Click(object sender, EventArgs e)
@@ -55,7 +55,7 @@ namespace ChinaUnicomExtensionClient
             }
         }
 
-        private void Rate_Click(object sender, EventArgs e)
+        private void ResetCodes_Click(object sender, EventArgs e)
         {
             try
             {
@@ -78,7 +78,7 @@ namespace ChinaUnicomExtensionClient
             }
         }
 
-        private void About_Click(object sender, EventArgs e)
+        private void FeedbackButton_Click(object sender, EventArgs e)
         {
             // If the mail composer cannot be shown, nothing is reported to the user.
             try
@@ -110,7 +110,7 @@ namespace ChinaUnicomExtensionClient
             }
         }
 
-        private void MainPage_Click(object sender, EventArgs e)
+        private void CallButton_Click(object sender, EventArgs e)
         {
             try
             {
