@@ -160,7 +160,7 @@ namespace ChinaUnicomExtensionClient
         }
 
         /// <summary>
-        /// This shared by all four lists: it checks the carrier, reads the item's code and passes
+        /// Shared by all four lists: it checks the carrier, reads the item's code and passes
         /// it to SendSMSToChinaUnicom.
         /// </summary>
         private void sendSMS(object selectedListBoxItem)
@@ -171,8 +171,7 @@ namespace ChinaUnicomExtensionClient
                 // send to a non-matching card, and Cancel stops without sending.
                 if (!Business.SendSMSWrap.GetCurrentPhoneCardIsChinaUnicom())
                 {
-                    MessageBoxResult r = MessageBox.Show("此服务只有对联通用户才有效，还要继续发送吗？", "提示", MessageBoxButton.OKCancel);
-                    if (r != MessageBoxResult.OK)
+                    if (MessageBox.Show("此服务只有对联通用户才有效，还要继续发送吗？", "提示", MessageBoxButton.OKCancel) != MessageBoxResult.OK)
                     {
                         return;
                     }
@@ -180,8 +179,8 @@ namespace ChinaUnicomExtensionClient
                 // This reads the item's public "Value" property by reflection, so any item type
                 // placed in the four lists must expose it. If it is missing or null, the exception
                 // lands in the catch below and its message is shown to the user.
-                string valueL = selectedListBoxItem.GetType().GetProperty("Value").GetValue(selectedListBoxItem, null).ToString();
-                Business.SendSMSWrap.SendSMSToChinaUnicom(valueL);
+                string code = selectedListBoxItem.GetType().GetProperty("Value").GetValue(selectedListBoxItem, null).ToString();
+                Business.SendSMSWrap.SendSMSToChinaUnicom(code);
             }
             catch (Exception ex)
             {
