@@ -28,7 +28,7 @@ namespace ChinaUnicomExtensionClient
             // The saved lists are applied on Loaded, after InitializeComponent and the DataContext
             // binding have set the defaults. Doing it later lets the stored collections override
             // those defaults.
-            Loaded += new RoutedEventHandler(MainPage_Loaded);
+            Loaded += MainPage_Loaded;
             listBoxAccountInfo.Tap += listBoxAccountInfo_Tap;
             listBoxCostAndFlow.Tap += listBoxCostAndFlow_Tap;
             listBoxValueAddedService.Tap += listBoxValueAddedService_Tap;
